@@ -146,7 +146,7 @@ namespace GeoXplore
 					{
 					  for(int k=0; k<N; k++)
 					  {
-						ClassCenter[cc,i]=ex[k,i];
+						ClassCenter[cc,k]=ex[k,i];
 						ClassCenterFuzzyValue[cc]=fuzzytruth[i];
 					  }
 					  cc=cc+1;
@@ -350,6 +350,53 @@ namespace GeoXplore
 		
 
 		/// <summary>
+		/// Returns 0 if no training result file was chosen. Writes what readtrainingresults reads:
+		/// the header lines, then the centers, u, v, the biases and the targets, each row's values
+		/// followed by a tab. Doubles use "R" so they read back unchanged.
+		/// </summary>
+		public static int writetrainingresults()
+		{
+			if (TrainRBFLN.outFile == null)
+			{
+				return 0;
+			}
+
+			StreamWriter outdata = new StreamWriter(TrainRBFLN.outFile,false,System.Text.Encoding.ASCII);
+			outdata.WriteLine(N);
+			outdata.WriteLine(RbflnM.M);
+			outdata.WriteLine(J);
+			outdata.WriteLine(TotalVectors);
+			outdata.WriteLine(Q);
+			outdata.WriteLine(sig2.ToString("R"));
+
+			for(int i=0; i<RbflnM.M; i++)
+			{
+				for(int j=0; j<N; j++) outdata.Write(w[j,i].ToString("R")+"\t");
+				outdata.WriteLine();
+			}
+			for(int i=0; i<RbflnM.M; i++)
+			{
+				for(int j=0; j<J; j++) outdata.Write(u[i,j].ToString("R")+"\t");
+				outdata.WriteLine();
+			}
+			for(int i=0; i<J; i++)
+			{
+				for(int j=0; j<N; j++) outdata.Write(v[j,i].ToString("R")+"\t");
+				outdata.WriteLine();
+			}
+			for(int i=0; i<J; i++) outdata.WriteLine(b[i].ToString("R"));
+			for(int p=0; p<Q; p++)
+			{
+				for(int j=0; j<J; j++) outdata.Write(tt[p,j].ToString("R")+"\t");
+				outdata.WriteLine();
+			}
+
+			outdata.Close();
+			return 1;
+		}
+
+
+		/// <summary>
 		/// Returns 0 if no data file was chosen. The header gives N, M1, J and R. Each of the R
 		/// comma lines fills one column of raw from fields 3 up to the second-to-last; the last
 		/// field is ignored.
@@ -452,6 +499,24 @@ namespace GeoXplore
 		
 		
 		
+		/// <summary>
+		/// Returns 0 if no classification output file was chosen, else writes one line a record
+		/// with its belief, in record order.
+		/// </summary>
+		public static int writeclassificationresults()
+		{
+			if (RBFLNClassification.outFile == null)
+			{
+				return 0;
+			}
+
+			StreamWriter outdata = new StreamWriter(RBFLNClassification.outFile,false,System.Text.Encoding.ASCII);
+			for(int r=0; r<R; r++) outdata.WriteLine(ClassificationBelief[r]);
+			outdata.Close();
+			return 1;
+		}
+
+
 		/// <summary>
 		/// Sets up the network and trains it. For example, M=16 and N=4 give 16^(1/4)=2, so
 		/// sig2=(1/8)²=0.015625. drawweights must run first so that u, v and b have starting
