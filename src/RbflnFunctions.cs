@@ -166,8 +166,8 @@ namespace GeoXplore
 			double  min, max;
 			int k1;
 			min = max = ex[0,0];
-			for (int j=1; j<N; j++)
-			  for (int i=1; i<Q; i++)
+			for (int j=0; j<N; j++)
+			  for (int i=0; i<Q; i++)
 			  {
 				if (ex[j,i] >= min) min=ex[j,i];
 				if (ex[j,i] <= max) max=ex[j,i];
@@ -197,6 +197,8 @@ namespace GeoXplore
 						}
 						else ex[j,k1]=(ex[j,k1]-max)/d;
 					}
+					for (k1=0; k1<cc; k1++)
+						ClassCenter[k1,j] = d == 0 ? ex[j,0] : (ClassCenter[k1,j]-max)/d;
 				}
 			}
 
@@ -461,8 +463,8 @@ namespace GeoXplore
 
 			articalmax = raw[0,0];
 			articalmin = articalmax;
-			for(int j=1;j<N;j++)
-				for(qq=1;qq<R;qq++)
+			for(int j=0;j<N;j++)
+				for(qq=0;qq<R;qq++)
 				{
 					if(raw[j,qq] >= articalmax) articalmax = raw[j,qq];
 					if(raw[j,qq] <= articalmin) articalmin = raw[j,qq];

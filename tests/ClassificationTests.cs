@@ -39,11 +39,12 @@ namespace GeoXplore.Tests
 		[Fact]
 		public void ReadFile2Rules()
 		{
-			// A value outside 0..1 rescales every component by one range: -2..8 gives 0.5 for 3.
-			RBFLNClassification.inFile2 = DataFile("1,0,0,3,0.5,0", "2,0,0,0.5,-2,0", "3,0,0,0.5,8,0");
+			// A value outside 0..1, here in the first component alone, rescales every component by
+			// one range: -2..8 gives 0.5 for 3.
+			RBFLNClassification.inFile2 = DataFile("1,0,0,0.5,8,0", "2,0,0,-2,0.5,0", "3,0,0,3,0.5,0");
 			RbflnFunctions.readfile2();
 			Assert.Equal(1, RbflnFunctions.stdFlag);
-			Assert.Equal(0.5, RbflnFunctions.raw[0, 0]);
+			Assert.Equal(0.5, RbflnFunctions.raw[0, 2]);
 
 			RBFLNClassification.inFile2 = DataFile("1,0,0,0.3,0.5,0", "2,0,0,0.5,0.7,0");
 			RbflnFunctions.readfile2();

@@ -54,11 +54,14 @@ namespace GeoXplore.Tests
 		[Fact]
 		public void ReadFile1Rules()
 		{
-			// Values outside 0..1 are rescaled per component: 2, 5, 10 give 0.375 for 5.
-			TrainRBFLN.inFile1 = TrainingFile("1,0,0,2,1,0.1", "2,0,0,5,3,0.2", "3,0,0,10,5,0.3");
+			// A value outside 0..1 in the first component alone rescales each component on its own:
+			// 0, 5, 10 give 0.5 for 5, and 0, 0.25, 0.5 give 0.5 for 0.25. The class centre taken
+			// from the second vector is rescaled with it.
+			TrainRBFLN.inFile1 = TrainingFile("1,0,0,0,0,0.1", "2,0,0,5,0.25,0.9", "3,0,0,10,0.5,0.3");
 			RbflnFunctions.readfile1();
-			Assert.Equal(0.375, RbflnFunctions.ex[0, 1]);
+			Assert.Equal(0.5, RbflnFunctions.ex[0, 1]);
 			Assert.Equal(0.5, RbflnFunctions.ex[1, 1]);
+			Assert.Equal(0.5, RbflnFunctions.ClassCenter[0, 0]);
 
 			// With M greater than Q the class centres (truth above 0.55) become the first centres.
 			TrainRBFLN.inFile1 = TrainingFile("1,0,0,0.1,0.2,0.2", "2,0,0,0.3,0.4,0.9", "3,0,0,0.5,0.6,0.7");
