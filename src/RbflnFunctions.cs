@@ -794,8 +794,8 @@ namespace GeoXplore
 				for (i=0; i<N; i++)
 				{
 				
-                    double questionMark = xxi[i] - w[i, j];
-					d = d + questionMark * questionMark;
+					double diff = xxi[i] - w[i, j];
+					d = d + diff * diff;
 				}
 				h[j]=Math.Exp(-d/(2.0*sig2));
 			}
