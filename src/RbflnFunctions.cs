@@ -165,40 +165,40 @@ namespace GeoXplore
 
 			double  min, max;
 			int k1;
-			min = max = ex[0,0];
+			max = min = ex[0,0];
 			for (int j=0; j<N; j++)
 			  for (int i=0; i<Q; i++)
 			  {
-				if (ex[j,i] >= min) min=ex[j,i];
-				if (ex[j,i] <= max) max=ex[j,i];
+				if (ex[j,i] >= max) max=ex[j,i];
+				if (ex[j,i] <= min) min=ex[j,i];
 			  }
-			if (min>1.0 || max<0.0)
+			if (max>1.0 || min<0.0)
 			{
 				for (int j=0; j<N; j++)
 				{
-					min = max = ex[j,0];
+					max = min = ex[j,0];
 					for (k1=1; k1<Q; k1++)
 					{
-						if (min < ex[j,k1]) min=ex[j,k1];
-						if (max > ex[j,k1]) max=ex[j,k1];
+						if (max < ex[j,k1]) max=ex[j,k1];
+						if (min > ex[j,k1]) min=ex[j,k1];
 					}
 					// d is the component's range. A value maps to (x − smallest)/d, so values 2, 5
 					// and 10 give d=8, and 5 maps to 0.375. A constant component becomes 0 if it
 					// is zero, otherwise 1.
-					double d = min-max;
-					xmaxstd[j]=min;
-					xminstd[j]=max;
+					double d = max-min;
+					xmaxstd[j]=max;
+					xminstd[j]=min;
 					for (k1=0; k1<Q; k1++)
 					{
 						if (d == 0)
 						{
-							if (min == 0) ex[j,k1]=0.0;
+							if (max == 0) ex[j,k1]=0.0;
 							else ex[j,k1]=1.0;
 						}
-						else ex[j,k1]=(ex[j,k1]-max)/d;
+						else ex[j,k1]=(ex[j,k1]-min)/d;
 					}
 					for (k1=0; k1<cc; k1++)
-						ClassCenter[k1,j] = d == 0 ? ex[j,0] : (ClassCenter[k1,j]-max)/d;
+						ClassCenter[k1,j] = d == 0 ? ex[j,0] : (ClassCenter[k1,j]-min)/d;
 				}
 			}
 
