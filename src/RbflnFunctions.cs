@@ -734,15 +734,15 @@ namespace GeoXplore
 			int k;
 			double    maxvar =65534.0;
 		
-			System.Random randnum= new System.Random((int)System.DateTime.Now.Millisecond);
+			System.Random randnum= new System.Random(System.DateTime.Now.Millisecond);
 		
 			for (k=0; k<J; k++)
 			{
 				// Next(33768) returns 0 to 33767, so each start weight lies in [0, about 0.515).
 				// The seed is the current millisecond, so runs differ.
-				for (j=0; j<N; j++) v[j,k]=(double)randnum.Next(33768)/(maxvar-(0.25));
+				for (j=0; j<N; j++) v[j,k]=randnum.Next(33768)/(maxvar-(0.25));
 			
-				for (i=0; i<RbflnM.M; i++) u[i,k]=(double)randnum.Next(33768)/(maxvar-(0.25));
+				for (i=0; i<RbflnM.M; i++) u[i,k]=randnum.Next(33768)/(maxvar-(0.25));
 			
 				b[k]=0.1;
 			}
